@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class questmenuHandler : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+
+	public void loadButtonCheck(){
+		string preFix = GameObject.Find("questDB").GetComponent<questData>().preFix;
+		if (PlayerPrefs.GetString(preFix+"actualFlowChart_1").ToString().Length>1){
+			gameObject.transform.GetChild(4).GetChild(2).gameObject.SetActive(true);
+		}
+		else{
+			gameObject.transform.GetChild(4).GetChild(2).gameObject.SetActive(false);
+		}
+		gameObject.transform.GetChild(4).gameObject.GetComponent<UITable>().repositionNow=true;
+	}
+}
