@@ -4,6 +4,10 @@ using UnityEngine;
 [Serializable]
 public partial class Fadein : MonoBehaviour
 {
+    public float alpha;
+    public float AlphaTo;
+    public Texture bg;
+
     public Fadein() => this.alpha = 1;
 
     public virtual void Start()
@@ -27,7 +31,7 @@ public partial class Fadein : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        if (!((UnityEngine.Object) this.bg != (UnityEngine.Object) null) || (double) this.alpha <= 0.00999999977648258)
+        if (!((UnityEngine.Object) this.bg != (UnityEngine.Object) null) || this.AlphaTo <= 0 && (double) this.alpha <= 0.00999999977648258)
             return;
         // Each GUI event closes one hundredth of the gap to AlphaTo, e.g. 1 becomes 0.99 then
         // 0.9801, so speed follows how often OnGUI runs.
