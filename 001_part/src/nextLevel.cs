@@ -17,9 +17,7 @@ public class nextLevel : MonoBehaviour
     {
     }
 
-    public virtual void load_Aw_async()
-    {
-    }
+    public virtual void load_Aw_async() => SceneManager.LoadSceneAsync("awakenings");
 
     public virtual void load_Awakenings() => SceneManager.LoadScene("awakenings");
 

@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Builds each scene's objects when it loads: the names, children and inspector values that the scripts
+/// look up, in their plainest form. Inspector values are set before an object is activated, so that
+/// Awake sees them.
+/// </summary>
+public static class scenes {
+	public const string first = "splash";
+	static readonly List<GameObject> roots = new List<GameObject>();
+
+	public static void build (Scene scene) {
+		switch (scene.name) {
+		case first: splash(); break;
+		case "mainMenu": case "mainMenu_hun": mainMenu(); break;
+		default: Console.WriteLine("Scene " + scene.name + " has no builder here: it loads empty."); return;
+		}
+		Console.WriteLine("Scene " + scene.name + " loaded.");
+		foreach (GameObject go in roots) go.SetActive(true);
+		roots.Clear();
+	}
+
+	/// <summary>An object; one at the top waits, inactive, until the whole scene is built.</summary>
+	static GameObject obj (string name, GameObject parent = null, bool active = true) {
+		GameObject go = new GameObject(name);
+		if (parent == null) roots.Add(go);
+		else go.transform.parent = parent.transform;
+		go.SetActive(parent != null && active);
+		return go;
+	}
+
+	static T add<T> (GameObject go) where T : Component, new() {
+		return go.AddComponent<T>();
+	}
+
+	static UILabel label (string name, GameObject parent, string text = "", bool active = true) {
+		UILabel l = add<UILabel>(obj(name, parent, active));
+		l.text = text;
+		return l;
+	}
+
+	static UISprite sprite (string name, GameObject parent, string spriteName) {
+		UISprite s = add<UISprite>(obj(name, parent));
+		s.spriteName = spriteName;
+		return s;
+	}
+
+	static GameObject table (string name, GameObject parent) {
+		GameObject go = obj(name, parent);
+		add<UITable>(go);
+		return go;
+	}
+
+	static GameObject scrollView (string name, GameObject parent) {
+		GameObject go = obj(name, parent);
+		add<UIPanel>(go);
+		add<UIScrollView>(go);
+		return go;
+	}
+
+	/// <summary>The first scene: logo, splash and a fading overlay, then the main menu.</summary>
+	static void splash () {
+		add<logoScreen>(obj("logo"));
+		GameObject s = obj("splash");
+		add<splashScreen>(s).time = 2f;
+		s.GetComponent<splashScreen>().txt = add<UnityEngine.UI.Text>(s);
+		add<Fadein>(obj("fade")).bg = new Texture { name = "blank" };
+	}
+
+	static void mainMenu () {
+		GameObject ui = obj("UI Root");
+		label("settingsPopTitle", obj("settingsPop", ui, false), "Settings: language, default name, promo code");
+		scrollView("theMainScrollView", ui);
+		UILabel charName = label("charNameLabel", ui);
+		label("nameInputLabel", ui);
+		UILabel promo = label("promoInputField", ui);
+		UILabel feedback = label("promoFeedbackLabel", ui);
+
+		languageHandler lh = add<languageHandler>(obj("languageHandler", ui));
+		lh.language1ID = "EN";
+		lh.language2ID = "HU";
+		lh.language1texts = new[] { "Quests", "Achievements", "Codex", "Settings" };
+		lh.language2texts = new[] { "Kalandok", "Trófeák", "Kódex", "Beállítások" };
+		lh.LABELS = new[] { label("questsTitle", ui), label("achievementsTitle", ui), label("codexTitle", ui), label("settingsTitle", ui) };
+		lh.enFocus = sprite("enFocus", ui, "focus").gameObject;
+		lh.huFocus = sprite("huFocus", ui, "focus").gameObject;
+		add<languageSelect>(obj("languageSelect", ui)).isMainMenu = true;
+
+		purchaseHandler p = add<purchaseHandler>(obj("purchaseHandler", ui));
+		p.JadDemoButton = label("jadDemoButton", ui, "Just Another Day (demo)").gameObject;
+		p.JadFullButton = label("jadFullButton", ui, "Just Another Day").gameObject;
+		p.swDemoButton = label("swDemoButton", ui, "Shipwrecked (demo)").gameObject;
+		p.swFullButton = label("swFullButton", ui, "Shipwrecked").gameObject;
+		p.promoCode = promo;
+		p.promoCodeFeedback1 = feedback;
+
+		GameObject achievements = obj("achievementsPanel", ui);
+		achiMainMenu am = add<achiMainMenu>(achievements);
+		am.achiTable = table("achiTable", achievements).transform;
+		achiRow("achiTemplateRow", am.achiTable.gameObject, false);
+		am.achiRow = achiRow("achiRow", achievements, false);
+		am.achievementsNumberLabel = label("achiCountLabel", achievements);
+		am.awSprite = new Sprite { name = "awakeningsThumbnail" };
+		am.jadSprite = new Sprite { name = "JADThumbnail" };
+		am.SWSprite = new Sprite { name = "swThumbnail" };
+
+		GameObject codex = obj("codexPanel", ui);
+		codexMainMenu cm = add<codexMainMenu>(codex);
+		cm.codexTable = table("codexTable", codex).transform;
+		for (int i = 1; i <= 31; i++) {
+			GameObject row = obj("codexRow" + i, cm.codexTable.gameObject, false);
+			label("codexRowTitle", row);
+			sprite("codexRowIcon", row, "codexIcon");
+			label("codexRowText", obj("codexRowBody", row));
+		}
+		cm.noCodex = label("noCodex", codex, "You have found no codex entries yet.", false).gameObject;
+
+		add<tipHandler>(label("tipLabel", ui).gameObject);
+		add<UIPanel>(obj("loadObject", ui));
+
+		GameObject cam = obj("Camera");
+		add<mainMenuHandler>(cam).cNameLabel = charName;
+		add<ToggleGood>(cam);
+		add<nextLevel>(cam);
+		add<nextLevelCS>(cam);
+		achievementsDataBase();
+	}
+
+	/// <summary>A row of an achievement list: title, description and thumbnail.</summary>
+	static GameObject achiRow (string name, GameObject parent, bool active) {
+		GameObject row = obj(name, parent, active);
+		label("achiTitle", row);
+		label("achiDescription", row);
+		sprite("achiThumbnail", row, "");
+		return row;
+	}
+
+	/// <summary>The achievements of the three quests, each unlocked by variables of its quest's flowcharts.</summary>
+	static void achievementsDataBase () {
+		add<achiDB>(obj("achievementsDataBase")).AchievementList = new[] {
+			achievement("Aw", "Treasure Hunter", "Find a gold coin.", "Kincsvadász", "Találj egy aranypénzt.", new[] { "Goldcoin" }, new string[0]),
+			achievement("Aw", "Explorer", "Find the secret and a key.", "Felfedező", "Találd meg a titkot és egy kulcsot.", new[] { "foundSecret" }, new[] { "Redkey", "Bluekey" }),
+			achievement("JAD", "Sweet Tooth", "Get the jam.", "Édesszájú", "Szerezd meg a lekvárt.", new[] { "Lekvár" }, new string[0]),
+			achievement("JAD", "Detective", "Find the letters or the badge.", "Nyomozó", "Találd meg a leveleket vagy a jelvényt.", new string[0], new[] { "Levelek", "Badge" }),
+			achievement("SWFULL", "Castaway", "Get a boat.", "Hajótörött", "Szerezz egy csónakot.", new[] { "csonak" }, new string[0]),
+			achievement("SWFULL", "Survivor", "Meet a stranger and keep a potion or gold.", "Túlélő", "Találkozz egy idegennel, és tarts meg egy italt vagy aranyat.", new[] { "metStranger" }, new[] { "gyogy", "aranypenz" }),
+		};
+	}
+
+	static achiDB.Achievements achievement (string slug, string title, string description, string titleHU, string descriptionHU, string[] and, string[] or) {
+		return new achiDB.Achievements {
+			achievementQuestSlug = slug,
+			achievementTitle = title,
+			achievementDescription = description,
+			achievementTitleLoc1 = titleHU,
+			achievementDescriptionLoc1 = descriptionHU,
+			achievementANDVariables = and,
+			achievementORVariables = or,
+		};
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>Drives the game through the host as a player types into it.</summary>
+static class game {
+	public static StringWriter log;
+
+	/// <summary>A new run with nothing kept: the first scene.</summary>
+	public static void start () {
+		PlayerPrefs.DeleteAll();
+		Console.SetOut(log = new StringWriter());
+		host.Start();
+	}
+
+	/// <summary>A new run, past the splash into the main menu.</summary>
+	public static void menu () {
+		start();
+		run("wait 2.1");
+	}
+
+	public static bool run (params string[] lines) {
+		bool running = true;
+		foreach (string line in lines) running = host.Run(line);
+		return running;
+	}
+
+	public static string scene => SceneManager.GetActiveScene().name;
+	public static GameObject find (string name) => host.Find(name);
+	public static T get<T> (string name) => find(name).GetComponent<T>();
+	public static string text (string name) => get<UILabel>(name).text;
+	public static bool shown (string name) => find(name).activeInHierarchy;
+	/// <summary>How many children of the table are shown.</summary>
+	public static int rows (string name) {
+		Transform t = find(name).transform;
+		int n = 0;
+		for (int i = 0; i < t.childCount; i++) if (t.GetChild(i).gameObject.activeSelf) n++;
+		return n;
+	}
+}
