@@ -11,12 +11,23 @@ using UnityEngine.SceneManagement;
 public static class scenes {
 	public const string first = "splash";
 	static readonly List<GameObject> roots = new List<GameObject>();
+	/// <summary>The quest of each cover, by its prefix.</summary>
+	static readonly Dictionary<string, string> covers = new Dictionary<string, string> {
+		{ "awCover", "Aw" }, { "awCover_hun", "Aw" }, { "jadDemoCover", "JAD" }, { "JADFullCover", "JAD" },
+		{ "jadCover_hun", "JAD" }, { "swCover", "SWFULL" }, { "swFullCover", "SWFULL" }, { "swCover_hun", "SWFULL" },
+	};
+	/// <summary>The scene of each quest, by its prefix.</summary>
+	public static readonly Dictionary<string, string> quests = new Dictionary<string, string> {
+		{ "Aw", "awakenings" }, { "JAD", "jadQuest" }, { "SWFULL", "swQuest" },
+	};
 
 	public static void build (Scene scene) {
 		switch (scene.name) {
 		case first: splash(); break;
 		case "mainMenu": case "mainMenu_hun": mainMenu(); break;
-		default: Console.WriteLine("Scene " + scene.name + " has no builder here: it loads empty."); return;
+		default:
+			if (covers.ContainsKey(scene.name)) { cover(covers[scene.name]); break; }
+			Console.WriteLine("Scene " + scene.name + " has no builder here: it loads empty."); return;
 		}
 		Console.WriteLine("Scene " + scene.name + " loaded.");
 		foreach (GameObject go in roots) go.SetActive(true);
@@ -126,6 +137,34 @@ public static class scenes {
 		add<ToggleGood>(cam);
 		add<nextLevel>(cam);
 		add<nextLevelCS>(cam);
+		achievementsDataBase();
+	}
+
+	/// <summary>A quest's cover: what was found so far, and the way into the quest.</summary>
+	static void cover (string preFix) {
+		GameObject cam = obj("Camera");
+		coverHandler c = add<coverHandler>(cam);
+		c.preFix = preFix;
+		c.nextLevel = quests[preFix];
+		add<nextLevel>(cam);
+		add<nextLevelCS>(cam);
+		GameObject ui = obj("UI Root");
+		GameObject buttons = table("buttonTable", ui);
+		label("newGameButton", buttons, "New game");
+		c.buttonLoad0 = label("continueButton", buttons, "Continue").gameObject;
+		c.buttonLoad0b = label("continueButtonDisabled", buttons, "Continue (nothing to continue)").gameObject;
+		c.buttonLoad1 = label("loadButton", buttons, "Load saved game").gameObject;
+		c.buttonLoad1b = label("loadButtonDisabled", buttons, "Load (no saved game)").gameObject;
+		label("endingNumberLabel", ui);
+		label("codexNumberLabel", ui);
+		label("achiNumberLabel", ui);
+		table("mainTable", ui);
+		add<UIScrollView>(obj("Scroll View", ui));
+		UISprite loading = sprite("loadingScreen", ui, "loading");
+		loading.alpha = 0f;
+		add<fadeOut>(obj("loadingFade", ui)).bg = loading;
+		add<UIPanel>(obj("loadObject", ui));
+		add<playerData>(obj("playerDB"));
 		achievementsDataBase();
 	}
 
