@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -27,6 +28,7 @@ public static class scenes {
 		case "mainMenu": case "mainMenu_hun": mainMenu(); break;
 		default:
 			if (covers.ContainsKey(scene.name)) { cover(covers[scene.name]); break; }
+			if (quests.ContainsValue(scene.name)) { quest(quests.First(q => q.Value == scene.name).Key); break; }
 			Console.WriteLine("Scene " + scene.name + " has no builder here: it loads empty."); return;
 		}
 		Console.WriteLine("Scene " + scene.name + " loaded.");
@@ -168,12 +170,104 @@ public static class scenes {
 		achievementsDataBase();
 	}
 
+	/// <summary>Each quest's stats (Flowchart 000), items (Flowchart 888) and other ints (Flowchart 777).</summary>
+	static readonly Dictionary<string, string[][]> variables = new Dictionary<string, string[][]> {
+		{ "Aw", new[] { new[] { "Strength", "Agility", "Senses", "Health" }, new[] { "Goldcoin", "Redkey", "Bluekey", "Healthpotion", "Ornatechest", "Scroll" } } },
+		{ "JAD", new[] { new[] { "Body", "Cunning", "Senses" }, new[] { "Badge", "Lekvár", "Levelek", "Healthpotion", "Ornatechest", "Scroll" } } },
+		{ "SWFULL", new[] { new[] { "Fighting", "Cunning", "Senses", "Health" }, new[] { "csonak", "gyogy", "aranypenz", "Healthpotion", "Ornatechest", "Scroll" } } },
+	};
+
+	/// <summary>A quest: its flowcharts and the objects of the quest scripts.</summary>
+	static void quest (string preFix) {
+		add<questData>(obj("questDB")).preFix = preFix;
+		add<playerData>(obj("playerDB"));
+		achievementsDataBase();
+		Fungus.Flowchart story = flowchart("Flowchart 000");
+		foreach (string stat in variables[preFix][0]) story.SetIntegerVariable(stat, stat == "Health" ? 10 : 5);
+		story.SetIntegerVariable("isLoaded", 0);
+		story.SetStringVariable("actualBlock", "1");
+		story.SetStringVariable("actualFlowChart", "Flowchart 001");
+		story.SetStringVariable("cName", "");
+		Fungus.Flowchart items = flowchart("Flowchart 888");
+		foreach (string item in variables[preFix][1]) items.SetIntegerVariable(item, 0);
+		Fungus.Flowchart others = flowchart("Flowchart 777");
+		others.SetIntegerVariable("foundSecret", 0);
+		others.SetIntegerVariable("metStranger", 0);
+		flowchart("Flowchart 001");
+
+		GameObject ui = obj("UI Root");
+		table("theMainTable", scrollView("theMainScrollView", ui));
+		label("optionText", table("optionsTable", ui), "Go on");
+		add<UITexture>(obj("hpBar", ui)).width = 310;
+		GameObject alert = obj("alertText", ui, false);
+		GameObject useItems = obj("useItemPanel", ui, false);
+		GameObject useItemTable = table("useItemTable", useItems);
+		GameObject death = obj("deathTable", ui, false);
+		label("deathText", death, "You have died.");
+
+		GameObject end = obj("endingWindow", ui, false);
+		GameObject endScroll = scrollView("endScrollView", end);
+		GameObject endTable = table("endTable", endScroll);
+		label("endText", endTable);
+		sprite("endSprite", endTable, "");
+		GameObject achievements = obj("newAchievements", end);
+		achivementChecker checker = add<achivementChecker>(achievements);
+		checker.questSlug = preFix;
+		checker.achiTable = table("newAchiTable", achievements).transform;
+		checker.achiRow = achiRow("newAchiRow", achievements, false);
+		checker.achiFind = label("newAchiLabel", achievements, "", false).gameObject;
+		checker.sV = endScroll;
+		checker.endTable = endTable.GetComponent<UITable>();
+
+		GameObject menu = obj("questMenu", ui);
+		add<questmenuHandler>(menu);
+		label("menuTitle", menu, "Menu");
+		label("saveButton", menu, "Save");
+		label("loadButton", menu, "Load");
+		label("exitButton", menu, "Main menu");
+		GameObject slots = table("slotTable", menu);
+		label("saveSlot0Button", slots, "Load autosave");
+		label("saveSlot1Button", slots, "Save to slot 1");
+		label("loadSlot1Button", slots, "Load slot 1", false);
+		add<savedFeedbackHandler>(label("saved", ui, "Saved!", false).gameObject);
+
+		GameObject cam = obj("Camera");
+		add<saveLoad>(cam).endingPop = end;
+		abilityChangeAlert changes = add<abilityChangeAlert>(cam);
+		changes.alertText = alert;
+		changes.alertLabel = label("alertLabel", alert);
+		changes.useItemPanel = useItems;
+		changes.potionBtn = label("potionButton", useItemTable, "Drink a potion").gameObject;
+		changes.chestBtn = label("chestButton", useItemTable, "Open the chest").gameObject;
+		changes.scrollBtn = label("scrollButton", useItemTable, "Read the scroll").gameObject;
+		changes.deathTable = death;
+		endingHandler endings = add<endingHandler>(cam);
+		endings.endW = end;
+		endings.endBigWinText = "You have won!";
+		endings.endBigWinTextHU = "Győztél!";
+		endings.endBigWinSpriteName = "bigWin";
+		endings.endSmallWinText = "You have won, at a price.";
+		endings.endSmallWinTextHU = "Győztél, de nagy áron.";
+		endings.endSmallWinSpriteName = "smallWin";
+		endings.endLoseText = "You have failed.";
+		endings.endLoseTextHU = "Elbuktál.";
+		endings.endLoseSpriteName = "lose";
+		endings.endDeathText = "You have died.";
+		endings.endDeathTextHU = "Meghaltál.";
+		endings.endDeathSpriteName = "death";
+		add<nextLevel>(cam);
+	}
+
+	static Fungus.Flowchart flowchart (string name) {
+		return add<Fungus.Flowchart>(obj(name));
+	}
+
 	/// <summary>A row of an achievement list: title, description and thumbnail.</summary>
 	static GameObject achiRow (string name, GameObject parent, bool active) {
 		GameObject row = obj(name, parent, active);
 		label("achiTitle", row);
 		label("achiDescription", row);
-		sprite("achiThumbnail", row, "");
+		sprite("achiThumbnail", row, "achievementIcon");
 		return row;
 	}
 

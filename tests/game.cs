@@ -20,6 +20,14 @@ static class game {
 		run("wait 2.1");
 	}
 
+	/// <summary>From the menu through a cover's load button into its quest, past the quest's start.</summary>
+	public static void play (string cover = "load_AwCover", string load = "load0", bool menuFirst = true) {
+		if (menuFirst) menu();
+		run("call Camera " + cover, "call Camera " + load, "wait 5.1");
+	}
+
+	public static Fungus.Flowchart flowchart (string name) => get<Fungus.Flowchart>("Flowchart " + name);
+
 	public static bool run (params string[] lines) {
 		bool running = true;
 		foreach (string line in lines) running = host.Run(line);

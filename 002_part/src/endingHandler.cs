@@ -10,13 +10,13 @@ public class endingHandler : MonoBehaviour {
 
 	public void setEnd(int i)
 	{
-		string preFix = GameObject.Find("questDB").GetComponent<questData>().preFix;
+		string preFix = (PlayerPrefs.GetInt("LANG")==2?"hu_":"en_")+GameObject.Find("questDB").GetComponent<questData>().preFix;
 		PlayerPrefs.SetInt(preFix+"_ending_"+i,1);
 		Debug.Log(("END PREFIX: "+preFix+"_ending_"+i));
 	}
 	public void endBigWin()
 	{
-		string preFix = GameObject.Find("questDB").GetComponent<questData>().preFix;
+		string preFix = (PlayerPrefs.GetInt("LANG")==2?"hu_":"en_")+GameObject.Find("questDB").GetComponent<questData>().preFix;
 		PlayerPrefs.DeleteKey(preFix+"actualFlowChart_0");Debug.Log("Deletekey: "+preFix+"actualFlowChart_0");
 		endW.SetActive(true);
 		if(PlayerPrefs.GetInt("LANG")==1)
@@ -61,7 +61,7 @@ public class endingHandler : MonoBehaviour {
 	}
 	public void endLoose()
 	{
-		string preFix = GameObject.Find("questDB").GetComponent<questData>().preFix;
+		string preFix = (PlayerPrefs.GetInt("LANG")==2?"hu_":"en_")+GameObject.Find("questDB").GetComponent<questData>().preFix;
 		PlayerPrefs.DeleteKey(preFix+"actualFlowChart_0");Debug.Log("Deletekey: "+preFix+"actualFlowChart_0");
 		endW.SetActive(true);
 		if(PlayerPrefs.GetInt("LANG")==1)
@@ -78,7 +78,7 @@ public class endingHandler : MonoBehaviour {
 	}
 	public void endDeath()
 	{
-		string preFix = GameObject.Find("questDB").GetComponent<questData>().preFix;
+		string preFix = (PlayerPrefs.GetInt("LANG")==2?"hu_":"en_")+GameObject.Find("questDB").GetComponent<questData>().preFix;
 		PlayerPrefs.DeleteKey(preFix+"actualFlowChart_0");Debug.Log("Deletekey: "+preFix+"actualFlowChart_0");
 		endW.SetActive(true);
 		if(PlayerPrefs.GetInt("LANG")==1)

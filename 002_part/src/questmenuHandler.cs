@@ -8,7 +8,7 @@ public class questmenuHandler : MonoBehaviour {
 	}
 
 	public void loadButtonCheck(){
-		string preFix = GameObject.Find("questDB").GetComponent<questData>().preFix;
+		string preFix = (PlayerPrefs.GetInt("LANG")==2?"hu_":"en_")+GameObject.Find("questDB").GetComponent<questData>().preFix;
 		if (PlayerPrefs.GetString(preFix+"actualFlowChart_1").ToString().Length>1){
 			gameObject.transform.GetChild(4).GetChild(2).gameObject.SetActive(true);
 		}
