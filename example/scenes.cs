@@ -196,8 +196,30 @@ public static class scenes {
 		flowchart("Flowchart 001");
 
 		GameObject ui = obj("UI Root");
-		table("theMainTable", scrollView("theMainScrollView", ui));
-		label("optionText", table("optionsTable", ui), "Go on");
+		GameObject mainScroll = scrollView("theMainScrollView", ui);
+		GameObject storyText = obj("storyText", table("theMainTable", mainScroll));
+		add<UnityEngine.UI.Text>(storyText);
+		add<UILabel>(storyText);
+		add<txtThief2>(storyText).uSV = mainScroll.GetComponent<UIScrollView>();
+		GameObject options = table("optionsTable", ui);
+		GameObject choice = obj("choiceText", options);
+		add<UnityEngine.UI.Text>(choice).text = "Go on";
+		add<UILabel>(choice);
+		add<txtThief>(choice);
+		GameObject input = obj("textInput", ui);
+		label("theTextInputLabel", input);
+		getInputText typed = add<getInputText>(input);
+		typed.isNameField = true;
+		typed.vName = "cName";
+		txtThiefInput answers = add<txtThiefInput>(obj("answerInput", ui));
+		answers.uL = label("answerLabel1", answers.gameObject);
+		answers.uL2 = label("answerLabel2", answers.gameObject);
+		answers.uL3 = label("answerLabel3", answers.gameObject);
+		answers.uL4 = label("answerLabel4", answers.gameObject);
+		UILabel inventory = label("inventoryTitle", ui);
+		add<inventoryName>(inventory.gameObject).inName = inventory;
+		add<getTheActualBlockName>(label("blockNameLabel", ui).gameObject);
+		add<reFreshMe>(obj("refresher", ui));
 		add<UITexture>(obj("hpBar", ui)).width = 310;
 		GameObject alert = obj("alertText", ui, false);
 		GameObject useItems = obj("useItemPanel", ui, false);
@@ -256,6 +278,53 @@ public static class scenes {
 		endings.endDeathTextHU = "Meghaltál.";
 		endings.endDeathSpriteName = "death";
 		add<nextLevel>(cam);
+		checks(cam, ui);
+		codex(cam, ui, preFix);
+		pictureHandler pictures = add<pictureHandler>(cam);
+		pictures.bID = new[] { "1", "cave", "tower", "wreck" };
+		pictures.sprites = pictures.bID.Select(block => new Sprite { name = preFix + "_" + block }).ToArray();
+		pictures.gamePic = obj("picture", ui);
+		add<UI2DSprite>(pictures.gamePic);
+		reFresh refresh = add<reFresh>(cam);
+		refresh.reFreshTable = useItemTable.GetComponent<UITable>();
+		refresh.aBC = changes;
+		refresh.optionsTable = options.GetComponent<UITable>();
+	}
+
+	/// <summary>The check window, filled by testHandler for each kind of check.</summary>
+	static void checks (GameObject cam, GameObject ui) {
+		GameObject window = obj("checkWindow", ui, false);
+		label("checkTitle", window);
+		sprite("checkIcon", window, "");
+		GameObject result = label("checkResult", window).gameObject;
+		for (int i = 3; i <= 6; i++) obj("checkFrame" + i, window);
+		add<UI2DSpriteAnimation>(obj("checkAnimation", window));
+		add<testPopHandler>(window).sLabel = result;
+		testHandler t = add<testHandler>(cam);
+		t.testWindow = window;
+		t.titleTextStr = "Strength check"; t.titleTextStrHU = "Erőpróba"; t.spriteNameStr = "strIcon";
+		t.titleTextAgi = "Agility check"; t.titleTextAgiHU = "Ügyességpróba"; t.spriteNameAgi = "agiIcon";
+		t.titleTextInt = "Cunning check"; t.titleTextIntHU = "Furfangpróba"; t.spriteNameInt = "intIcon";
+		t.titleTextSen = "Senses check"; t.titleTextSenHU = "Érzékpróba"; t.spriteNameSen = "senIcon";
+		t.titleTextHp = "Health check"; t.titleTextHpHU = "Életerőpróba"; t.spriteNameHp = "hpIcon";
+		t.titleTextItem = "Item check"; t.titleTextItemHU = "Tárgypróba"; t.spriteNameItem = "itemIcon";
+	}
+
+	/// <summary>The codex panel and two entries of the quest, with ids in the quest's range.</summary>
+	static void codex (GameObject cam, GameObject ui, string preFix) {
+		GameObject panel = obj("codexPanel", ui, false);
+		codexHandler c = add<codexHandler>(cam);
+		c.codex = panel;
+		c.cTitle = label("codexTitle", panel);
+		c.cDesc = label("codexText", panel);
+		label("codexNew", panel, "New codex entry!");
+		int first = preFix == "Aw" ? 1 : preFix == "JAD" ? 6 : 21;
+		c.idOfCodex = new[] { first.ToString(), (first + 1).ToString() };
+		c.cID = preFix == "Aw" ? new[] { "cave", "temple" } : preFix == "JAD" ? new[] { "market", "tower" } : new[] { "beach", "wreck" };
+		c.codexTitles = c.cID.Select(block => "About the " + block).ToArray();
+		c.codexTexts = c.cID.Select(block => "What is known of the " + block + ".").ToArray();
+		c.codexTitles2 = c.cID.Select(block => "A helyszín: " + block).ToArray();
+		c.codexTexts2 = c.cID.Select(block => "Amit a helyszínről (" + block + ") tudni lehet.").ToArray();
 	}
 
 	static Fungus.Flowchart flowchart (string name) {
