@@ -42,7 +42,7 @@ public static class host {
 			case "type": type(word(ref rest), rest.Trim()); break;
 			case "key": Engine.PressKey(Enum.Parse<KeyCode>(rest.Trim(), true)); break;
 			case "wait":
-				for (float t = float.Parse(rest, CultureInfo.InvariantCulture); t > frameLength / 2; t -= frameLength) {
+				for (int frames = (int)Math.Round(float.Parse(rest, CultureInfo.InvariantCulture) / frameLength); frames > 0; frames--) {
 					if (!Engine.RunFrame(frameLength)) return false;
 				}
 				return true;

@@ -18,7 +18,7 @@ public static class scenes {
 		{ "jadCover_hun", "JAD" }, { "swCover", "SWFULL" }, { "swFullCover", "SWFULL" }, { "swCover_hun", "SWFULL" },
 	};
 	/// <summary>The scene of each quest, by its prefix.</summary>
-	public static readonly Dictionary<string, string> quests = new Dictionary<string, string> {
+	static readonly Dictionary<string, string> quests = new Dictionary<string, string> {
 		{ "Aw", "awakenings" }, { "JAD", "jadQuest" }, { "SWFULL", "swQuest" },
 	};
 
@@ -248,7 +248,7 @@ public static class scenes {
 		label("loadButton", menu, "Load");
 		label("exitButton", menu, "Main menu");
 		GameObject slots = table("slotTable", menu);
-		label("saveSlot0Button", slots, "Load autosave");
+		label("loadAutosaveButton", slots, "Load autosave");
 		label("saveSlot1Button", slots, "Save to slot 1");
 		label("loadSlot1Button", slots, "Load slot 1", false);
 		add<savedFeedbackHandler>(label("saved", ui, "Saved!", false).gameObject);

@@ -317,8 +317,7 @@ namespace UnityEngine
 
 	public struct Rect
 	{
-		public float x, y, width, height;
-		public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+		public Rect (float x, float y, float width, float height) { }
 	}
 
 	/// <summary>Typed int and string values, in memory for the run: a missing key reads 0 or "".</summary>
@@ -329,7 +328,7 @@ namespace UnityEngine
 		public static int GetInt (string key) => prefs.TryGetValue(key, out object v) && v is int i ? i : 0;
 		public static void SetString (string key, string value) => prefs[key] = value;
 		public static string GetString (string key) => prefs.TryGetValue(key, out object v) && v is string s ? s : "";
-		public static bool HasKey (string key) => prefs.ContainsKey(key);
+		public static bool HasKey (string key) => key != null && prefs.ContainsKey(key);
 		public static void DeleteKey (string key) => prefs.Remove(key);
 		public static void DeleteAll () => prefs.Clear();
 	}
