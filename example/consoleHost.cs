@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 /// The console host: starts the first scene, reads one command a line from standard input and runs a
 /// frame after each, until the input ends or the game quits. The commands are listed in the README.
 /// </summary>
-public static class host {
+public static class consoleHost {
 	public const float frameLength = 0.02f;
 	static bool hooked;
 
@@ -24,9 +24,9 @@ public static class host {
 
 	/// <summary>Loads the first scene, as the engine does when the game starts.</summary>
 	public static void Start () {
-		if (!hooked) SceneManager.sceneLoaded += scenes.build;
+		if (!hooked) SceneManager.sceneLoaded += sceneBuilder.build;
 		hooked = true;
-		SceneManager.LoadScene(scenes.first);
+		SceneManager.LoadScene(sceneBuilder.first);
 		Engine.RunFrame(frameLength);
 	}
 

@@ -4,14 +4,14 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>Drives the game through the host as a player types into it.</summary>
-static class game {
+static class theGame {
 	public static StringWriter log;
 
 	/// <summary>A new run with nothing kept: the first scene.</summary>
 	public static void start () {
 		PlayerPrefs.DeleteAll();
 		Console.SetOut(log = new StringWriter());
-		host.Start();
+		consoleHost.Start();
 	}
 
 	/// <summary>A new run, past the splash into the main menu.</summary>
@@ -30,12 +30,12 @@ static class game {
 
 	public static bool run (params string[] lines) {
 		bool running = true;
-		foreach (string line in lines) running = host.Run(line);
+		foreach (string line in lines) running = consoleHost.Run(line);
 		return running;
 	}
 
 	public static string scene => SceneManager.GetActiveScene().name;
-	public static GameObject find (string name) => host.Find(name);
+	public static GameObject find (string name) => consoleHost.Find(name);
 	public static T get<T> (string name) => find(name).GetComponent<T>();
 	public static string text (string name) => get<UILabel>(name).text;
 	public static bool shown (string name) => find(name).activeInHierarchy;

@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 /// look up, in their plainest form. Inspector values are set before an object is activated, so that
 /// Awake sees them.
 /// </summary>
-public static class scenes {
+public static class sceneBuilder {
 	public const string first = "splash";
 	static readonly List<GameObject> roots = new List<GameObject>();
 	/// <summary>The quest of each cover, by its prefix.</summary>
