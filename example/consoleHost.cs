@@ -11,7 +11,7 @@ using UnityEngine.SceneManagement;
 /// frame after each, until the input ends or the game quits. The commands are listed in the README.
 /// </summary>
 public static class consoleHost {
-	public const float frameLength = 0.02f;
+	const float frameLength = 0.02f;
 	static bool hooked;
 
 	static void Main () {

@@ -116,9 +116,6 @@ public static class sceneBuilder {
 		achiRow("achiTemplateRow", am.achiTable.gameObject, false);
 		am.achiRow = achiRow("achiRow", achievements, false);
 		am.achievementsNumberLabel = label("achiCountLabel", achievements);
-		am.awSprite = new Sprite { name = "awakeningsThumbnail" };
-		am.jadSprite = new Sprite { name = "JADThumbnail" };
-		am.SWSprite = new Sprite { name = "swThumbnail" };
 
 		GameObject codex = obj("codexPanel", ui);
 		codexMainMenu cm = add<codexMainMenu>(codex);
