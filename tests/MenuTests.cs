@@ -42,6 +42,11 @@ public class MenuTests
 		theGame.run("type nameInputLabel Zora", "call Camera saveDefaultCharName", "call Camera load_mainMenu", "");
 		Assert.Equal("Zora", PlayerPrefs.GetString("charName"));
 		Assert.Equal("Zora", theGame.text("charNameLabel"));
+		theGame.run("call languageSelect setHU");
+		consoleHost.Start();
+		theGame.run("wait 2.1");
+		Assert.Equal(2, PlayerPrefs.GetInt("LANG"));
+		Assert.Equal("Zora", theGame.text("charNameLabel"));
 	}
 
 	[Fact]

@@ -7,8 +7,8 @@ public class QuestTests
 	public void NewGameTakesTheKeptNameAndStartsCharacterCreation ()
 	{
 		theGame.menu();
-		PlayerPrefs.SetString("en_AwcharName", "Kira");
-		theGame.run("call Camera load_AwCover", "call Camera load0", "wait 4.1");
+		PlayerPrefs.SetString("en_AwcharName", "Old");
+		theGame.run("type nameInputLabel Kira", "call Camera saveDefaultCharName", "call Camera load_AwCover", "call Camera load0", "wait 4.1");
 		Assert.Equal("Kira", theGame.flowchart("000").GetStringVariable("cName"));
 		Assert.Null(theGame.flowchart("001").ExecutingBlock);
 		theGame.run("wait 1");

@@ -96,13 +96,15 @@ public class StoryTests
 		Assert.Equal("Run</color>", theGame.text("choiceText"));
 		theGame.run("string \"Flowchart 000\" cName Kira", "type storyText Bye @name@.");
 		Assert.Equal("Bye Kira.", theGame.text("storyText"));
+		theGame.run("type storyText <color=#FFFFFF00>Hi</color>");
+		Assert.Equal("Hi</color>", theGame.text("storyText"));
 	}
 
 	[Fact]
 	public void InventoryTitleFollowsTheNameInTheLanguage ()
 	{
 		theGame.play();
-		Assert.Equal("Inventory of ", theGame.text("inventoryTitle"));
+		Assert.Equal("Arkhon's Inventory", theGame.text("inventoryTitle"));
 		theGame.run("string \"Flowchart 000\" cName Kira");
 		Assert.Equal("Kira's Inventory", theGame.text("inventoryTitle"));
 		theGame.menu();

@@ -596,7 +596,7 @@ public class abilityChangeAlert : MonoBehaviour
 			int actHP = flowchart.GetIntegerVariable("Health");
 			
 			if (actHP <= 0) {
-				GameObject.Find("optionsTable").SetActive(false);
+				GameObject.Find("optionsTable")?.SetActive(false);
 				deathTable.SetActive(true);
 			}
 			
@@ -619,7 +619,7 @@ public class abilityChangeAlert : MonoBehaviour
 			
 			// In these quests, any core stat reaching zero or below also ends the game.
 			if (strength <= 0 || agility <= 0 || senses <= 0) {
-				GameObject.Find("optionsTable").SetActive(false);
+				GameObject.Find("optionsTable")?.SetActive(false);
 				deathTable.SetActive(true);
 			}
 				
@@ -631,7 +631,7 @@ public class abilityChangeAlert : MonoBehaviour
 			int cunning = flowchart.GetIntegerVariable("Cunning");
 			
 			if (body <= 0 || senses <= 0 || cunning <= 0) {
-				GameObject.Find("optionsTable").SetActive(false);
+				GameObject.Find("optionsTable")?.SetActive(false);
 				deathTable.SetActive(true);
 			}
 		}

@@ -81,8 +81,8 @@ public class achiMainMenu : MonoBehaviour {
 		}
 
 
-		// The count label is only set for LANG 1 or 2. Any other value leaves the label unchanged.
-		if (PlayerPrefs.GetInt("LANG") == 1) {
+		// The count label is in Hungarian for LANG 2 and in English otherwise, as the rows are.
+		if (PlayerPrefs.GetInt("LANG") != 2) {
 			achievementsNumberLabel.text = "Achievements: " + achiNumber + " / " + DB.AchievementList.Length.ToString();
 		}
 

@@ -5,7 +5,7 @@ public class languageSelect : MonoBehaviour {
 	public bool isMainMenu=true;
 	// Use this for initialization
 	void Start () {
-		if (!isMainMenu){
+		if (!isMainMenu && !PlayerPrefs.HasKey("charName")){
 			PlayerPrefs.SetString("charName","Arkhon");
 		}
 	}

@@ -4,8 +4,8 @@ public class logoScreen : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		PlayerPrefs.SetString("charName","Arkhon");
-		PlayerPrefs.SetInt("LANG",1);
+		if (!PlayerPrefs.HasKey("charName")){PlayerPrefs.SetString("charName","Arkhon");}
+		if (!PlayerPrefs.HasKey("LANG")){PlayerPrefs.SetInt("LANG",1);}
 	}
 	
 	// Update is called once per frame

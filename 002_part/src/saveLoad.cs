@@ -100,11 +100,11 @@ public class saveLoad : MonoBehaviour
 
 			StartCoroutine(sBlokk());
 		}
-		// A new game only takes the stored character name; no slot variables are restored.
+		// A new game only takes the default character name kept by the main menu; no slot variables are restored.
 		if (loadPlayerD ==0)
 		{
 			flowchart = GameObject.Find("Flowchart 000").GetComponent<Flowchart>();
-			flowchart.SetStringVariable("cName", PlayerPrefs.GetString(preFix + "charName"));
+			flowchart.SetStringVariable("cName", PlayerPrefs.GetString("charName"));
 
 			StartCoroutine(sBlokk_0());
 		}

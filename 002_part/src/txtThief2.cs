@@ -40,8 +40,8 @@ public class txtThief2 : MonoBehaviour
 			
 		}
 		
-		if (GetComponent<UILabel>().text != GetComponent<UnityEngine.UI.Text>().text ) 
-		{ GetComponent<UILabel>().text = GetComponent<UnityEngine.UI.Text>().text; }
+		if (GetComponent<UILabel>().text != GetComponent<UnityEngine.UI.Text>().text.Replace("<color=#FFFFFF00>","") ) 
+		{ GetComponent<UILabel>().text = GetComponent<UnityEngine.UI.Text>().text.Replace("<color=#FFFFFF00>",""); }
 		
 		
 	}
