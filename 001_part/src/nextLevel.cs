@@ -5,10 +5,6 @@ using UnityEngine.SceneManagement;
 [Serializable]
 public class nextLevel : MonoBehaviour
 {
-    public nextLevel()
-    {
-    }
-
     public virtual void Start()
     {
     }
@@ -63,8 +59,4 @@ public class nextLevel : MonoBehaviour
     /// Has no effect when running in the editor.
     /// </summary>
     public virtual void quitApp() => Application.Quit();
-
-    public virtual void Main()
-    {
-    }
 }
