@@ -26,7 +26,7 @@ public class achiMainMenu : MonoBehaviour {
 		int achiNumber = 0;
 
 		for (int i = 0; i < DB.AchievementList.Length; i++) {
-			GameObject field = (GameObject)Instantiate (achiRow, new Vector3 (transform.position.x ,transform.position.y, transform.position.z),Quaternion.identity);
+			GameObject field = (GameObject)Instantiate (achiRow, transform.position,Quaternion.identity);
 			field.transform.parent = achiTable;
 			field.transform.localScale = new Vector3(1f, 1f, 1f);
 			field.SetActive(true);
@@ -57,12 +57,6 @@ public class achiMainMenu : MonoBehaviour {
 				}
 			}
 
-
-			float scaleProp1 = 0.3f;
-			float scaleProp2 = 0.3f;
-			if (scaleProp1 == scaleProp2) {
-
-			}
 
 			if (DB.AchievementList [i].achievementQuestSlug == "JAD") {
 				field.transform.GetChild(2).gameObject.GetComponent<UISprite>().spriteName = "JADThumbnail";

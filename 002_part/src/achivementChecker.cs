@@ -101,7 +101,7 @@ public class achivementChecker : MonoBehaviour {
 				}
 
 				if(achiOK == 1){
-					GameObject field = (GameObject)Instantiate (achiRow, new Vector3 (transform.position.x ,transform.position.y, transform.position.z),Quaternion.identity);
+					GameObject field = (GameObject)Instantiate (achiRow, transform.position,Quaternion.identity);
 					field.transform.parent = achiTable;
 					field.transform.localScale = new Vector3(1f, 1f, 1f);
 					field.SetActive(true);

@@ -12,8 +12,7 @@ public class getTheActualBlockName : MonoBehaviour {
 	void Update () {
 		if (counter>30){
 			flowchart=GameObject.Find("Flowchart 000").GetComponent<Fungus.Flowchart>();
-			string ableVar=flowchart.GetStringVariable("actualBlock");
-			gameObject.GetComponent<UILabel>().text=ableVar;
+			gameObject.GetComponent<UILabel>().text=flowchart.GetStringVariable("actualBlock");
 			counter=0;
 		}
 		counter++;

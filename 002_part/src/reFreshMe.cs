@@ -9,7 +9,6 @@ public class reFreshMe : MonoBehaviour {
 	}
 
 	IEnumerator reFreshPlus(){
-		GameObject oGM = GameObject.Find ("theMainScrollView");
 		yield return new WaitForSeconds (0.15f);
 		GameObject.Find ("theMainTable").GetComponent<UITable>().repositionNow=true;
 		GameObject.Find ("theMainScrollView").GetComponent<UIScrollView>().ResetPosition();

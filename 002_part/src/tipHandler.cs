@@ -9,10 +9,6 @@ public class tipHandler : MonoBehaviour
 {
     void Start()
     {
-        // This instance is never used; the static Random.Range call picks the tip.
-        Random r = new Random();
-        string tpString = String.Empty;
-
         //EN
         string[] tipArray = {
             "[i] You can save your game any time using the in-game menu in the upper-right corner.",
@@ -46,8 +42,7 @@ public class tipHandler : MonoBehaviour
         }
 
         // The int Range excludes its upper bound, so with 10 tips the index runs from 0 to 9.
-        tpString = tipArray[Random.Range(0, tipArray.Length)];
-        gameObject.GetComponent<UILabel>().text = tpString;
+        gameObject.GetComponent<UILabel>().text = tipArray[Random.Range(0, tipArray.Length)];
     }
 
     void Update()

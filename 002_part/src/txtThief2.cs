@@ -36,12 +36,7 @@ public class txtThief2 : MonoBehaviour
 		if (GetComponent<UILabel>().text != GetComponent<UnityEngine.UI.Text>().text.Replace("<color=#FFFFFF00>","") ) 
 		{ 
 				GetComponent<UILabel>().text = GetComponent<UnityEngine.UI.Text>().text.Replace("<color=#FFFFFF00>",""); 
-		}else {
-			
 		}
-		
-		if (GetComponent<UILabel>().text != GetComponent<UnityEngine.UI.Text>().text.Replace("<color=#FFFFFF00>","") ) 
-		{ GetComponent<UILabel>().text = GetComponent<UnityEngine.UI.Text>().text.Replace("<color=#FFFFFF00>",""); }
 		
 		
 	}
