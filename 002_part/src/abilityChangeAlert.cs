@@ -609,7 +609,7 @@ public class abilityChangeAlert : MonoBehaviour
 			
 			// Bar width scales to 310 px at full health. For example, 7 of 10 HP gives
 			// FloorToInt(217.0) = 217. A maxHP of 0 would divide by zero.
-			GameObject.Find("hpBar").GetComponent<UITexture>().width = Mathf.FloorToInt(actHP * 310f / maxHP * 1f);	
+			GameObject.Find("hpBar").GetComponent<UITexture>().width = Mathf.FloorToInt(actHP * 310f / maxHP);	
 		}
 
 		if (preFix == "en_Aw" || preFix == "hu_Aw" ) {

@@ -40,7 +40,7 @@ public class achiMainMenu : MonoBehaviour {
 				// The unlock key is the English title plus a language suffix, so each language
 				// tracks its own unlocks even when Loc1 titles differ.
 				if (PlayerPrefs.GetInt(DB.AchievementList[i].achievementTitle + "_hu") > 0) {
-					field.transform.GetChild(0).gameObject.GetComponent<UILabel>().color = new Color32((byte)255, (byte)240, (byte)118, (byte)255);
+					field.transform.GetChild(0).gameObject.GetComponent<UILabel>().color = new Color32(255, 240, 118, 255);
 					// Setting each unlocked row as first sibling puts all unlocked rows above the
 					// locked ones, in reverse list order.
 					field.transform.SetAsFirstSibling();
@@ -51,7 +51,7 @@ public class achiMainMenu : MonoBehaviour {
 				field.transform.GetChild(1).gameObject.GetComponent<UILabel>().text = DB.AchievementList[i].achievementDescription;
 
 				if (PlayerPrefs.GetInt(DB.AchievementList[i].achievementTitle + "_en") > 0) {
-					field.transform.GetChild(0).gameObject.GetComponent<UILabel>().color = new Color32((byte)255, (byte)240, (byte)118, (byte)255);
+					field.transform.GetChild(0).gameObject.GetComponent<UILabel>().color = new Color32(255, 240, 118, 255);
 					field.transform.SetAsFirstSibling();
 					achiNumber++;
 				}

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class codexData : MonoBehaviour
 {
-	public codexData.Kodex[] KodexList;
+	public Kodex[] KodexList;
 	private void Start()
 	{
 	}

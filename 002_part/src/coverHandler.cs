@@ -148,7 +148,7 @@ public class coverHandler : MonoBehaviour {
 			buttonLoad0.SetActive(false);
 			buttonLoad0b.SetActive(true);
 		}
-		if (PlayerPrefs.GetString(preFix+"actualFlowChart_1").ToString().Length>1)
+		if (PlayerPrefs.GetString(preFix+"actualFlowChart_1").Length>1)
 		{
 			buttonLoad1.SetActive(true);
 			buttonLoad1b.SetActive(false);

@@ -12,7 +12,7 @@ public class endingHandler : MonoBehaviour {
 	{
 		string preFix = (PlayerPrefs.GetInt("LANG")==2?"hu_":"en_")+GameObject.Find("questDB").GetComponent<questData>().preFix;
 		PlayerPrefs.SetInt(preFix+"_ending_"+i,1);
-		Debug.Log(("END PREFIX: "+preFix+"_ending_"+i));
+		Debug.Log("END PREFIX: "+preFix+"_ending_"+i);
 	}
 	public void endBigWin()
 	{

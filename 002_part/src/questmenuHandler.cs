@@ -9,7 +9,7 @@ public class questmenuHandler : MonoBehaviour {
 
 	public void loadButtonCheck(){
 		string preFix = (PlayerPrefs.GetInt("LANG")==2?"hu_":"en_")+GameObject.Find("questDB").GetComponent<questData>().preFix;
-		if (PlayerPrefs.GetString(preFix+"actualFlowChart_1").ToString().Length>1){
+		if (PlayerPrefs.GetString(preFix+"actualFlowChart_1").Length>1){
 			gameObject.transform.GetChild(4).GetChild(2).gameObject.SetActive(true);
 		}
 		else{

@@ -35,19 +35,19 @@ public class saveLoad : MonoBehaviour
         {
 			// Language 1 gets "en_", so a quest prefix "q1" becomes "en_q1" and a charName key
 			// becomes "en_q1charName".
-			preFix = "en_" + preFix.ToString();
+			preFix = "en_" + preFix;
 
 		}
 		else if (PlayerPrefs.GetInt("LANG") == 2)
 		{
-			preFix = "hu_" + preFix.ToString();
+			preFix = "hu_" + preFix;
 
 		}
         else
 		{
 			// Any LANG value other than 1 or 2, including 0 when the key was never set, falls back
 			// to the English slots.
-			preFix = "en_" + preFix.ToString();
+			preFix = "en_" + preFix;
 		}
 
 
@@ -81,7 +81,7 @@ public class saveLoad : MonoBehaviour
         {
 			// The flowchart to resume is found by the name stored at save time; if that object is
 			// missing from the scene, Find returns null and GetComponent throws.
-			flowchart2 = GameObject.Find(PlayerPrefs.GetString(preFix + "actualFlowChart_1").ToString()).GetComponent<Flowchart>();
+			flowchart2 = GameObject.Find(PlayerPrefs.GetString(preFix + "actualFlowChart_1")).GetComponent<Flowchart>();
 			Load1();
 			// Load1 already calls printChanges, so the alert is printed a second time here.
 			GameObject.Find("Camera").GetComponent<abilityChangeAlert>().printChanges();
@@ -92,7 +92,7 @@ public class saveLoad : MonoBehaviour
 		}
 		if (loadPlayerD == 1)
 		{
-			flowchart2 = GameObject.Find(PlayerPrefs.GetString(preFix + "actualFlowChart_0").ToString()).GetComponent<Flowchart>();
+			flowchart2 = GameObject.Find(PlayerPrefs.GetString(preFix + "actualFlowChart_0")).GetComponent<Flowchart>();
 			Load0();
 			GameObject.Find("Camera").GetComponent<abilityChangeAlert>().printChanges();
 			flowchart = GameObject.Find("Flowchart 000").GetComponent<Flowchart>();
@@ -125,7 +125,7 @@ public class saveLoad : MonoBehaviour
 		yield return new WaitForSeconds(1.0f);
 		// Flowchart for character creation named Flowchart 001 - could be changed with unity editor
 		flowchart2 = GameObject.Find("Flowchart 001").GetComponent<Flowchart>();
-		flowchart2.GetComponent<Flowchart>().ExecuteBlock("1");
+		flowchart2.ExecuteBlock("1");
 		GameObject.Find("Camera").GetComponent<abilityChangeAlert>().printChanges();
 	}
 
@@ -140,7 +140,7 @@ public class saveLoad : MonoBehaviour
 		//Create an isLoaded variable to prevend flobals to change the restored save game
 		flowchart.SetIntegerVariable("isLoaded", 1);
 		//Execute savepoint block defined in File menu of fungus graph
-		flowchart2.GetComponent<Flowchart>().ExecuteBlock(PlayerPrefs.GetString(preFix + "actualBlock_0").ToString());
+		flowchart2.ExecuteBlock(PlayerPrefs.GetString(preFix + "actualBlock_0"));
 
 
 	}
@@ -156,7 +156,7 @@ public class saveLoad : MonoBehaviour
 		//Create an isLoaded variable to prevend flobals to change the restored save game
 		flowchart.SetIntegerVariable("isLoaded", 1);
 		//Execute savepoint block defined in File menu of fungus graph
-		flowchart2.GetComponent<Flowchart>().ExecuteBlock(PlayerPrefs.GetString(preFix + "actualBlock_1").ToString());
+		flowchart2.ExecuteBlock(PlayerPrefs.GetString(preFix + "actualBlock_1"));
 
 
     }

@@ -42,19 +42,19 @@ public class testHandler : MonoBehaviour
 		if(PlayerPrefs.GetInt("LANG") == 1)
         {
 			//EN
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextStr;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Success!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextStr;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Success!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
 		}
         else
         {
 			//HU
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextStrHU;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Sikerült!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextStrHU;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Sikerült!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
 		}
 		
-		(testWindow.transform.GetChild(1)).gameObject.GetComponent<UISprite>().spriteName =spriteNameStr;
+		testWindow.transform.GetChild(1).gameObject.GetComponent<UISprite>().spriteName =spriteNameStr;
 		// The title, result and sprite are set before activation, so the popup's OnEnable handler
 		// starts with its content already filled in.
 		testWindow.SetActive(true);
@@ -64,21 +64,21 @@ public class testHandler : MonoBehaviour
 		if (PlayerPrefs.GetInt("LANG") == 1)
 		{
 			//EN
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextStr;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Failed!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextStr;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Failed!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
 		}
 		else
 		{
 			//HU
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextStrHU;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Nem sikerült!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextStrHU;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Nem sikerült!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
 		}
 
 		
 
-		(testWindow.transform.GetChild(1)).gameObject.GetComponent<UISprite>().spriteName = spriteNameStr;
+		testWindow.transform.GetChild(1).gameObject.GetComponent<UISprite>().spriteName = spriteNameStr;
 		testWindow.SetActive(true);
 	}
 	/// <summary>
@@ -89,19 +89,19 @@ public class testHandler : MonoBehaviour
 		if (PlayerPrefs.GetInt("LANG") == 1)
 		{
 			//EN
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextInt;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Success!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextInt;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Success!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
 		}
 		else
 		{
 			//HU
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextIntHU;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Sikerült!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextIntHU;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Sikerült!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
 		}
 
-		(testWindow.transform.GetChild(1)).gameObject.GetComponent<UISprite>().spriteName = spriteNameInt;
+		testWindow.transform.GetChild(1).gameObject.GetComponent<UISprite>().spriteName = spriteNameInt;
 		testWindow.SetActive(true);
 	}
 	public void intFailure()
@@ -109,21 +109,21 @@ public class testHandler : MonoBehaviour
 		if (PlayerPrefs.GetInt("LANG") == 1)
 		{
 			//EN
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextInt;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Failed!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextInt;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Failed!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
 		}
 		else
 		{
 			//HU
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextIntHU;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Nem sikerült!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextIntHU;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Nem sikerült!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
 		}
 
 
 
-		(testWindow.transform.GetChild(1)).gameObject.GetComponent<UISprite>().spriteName = spriteNameInt;
+		testWindow.transform.GetChild(1).gameObject.GetComponent<UISprite>().spriteName = spriteNameInt;
 		testWindow.SetActive(true);
 	}
 	/// <summary>
@@ -134,19 +134,19 @@ public class testHandler : MonoBehaviour
 		if (PlayerPrefs.GetInt("LANG") == 1)
 		{
 			//EN
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextAgi;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Success!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextAgi;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Success!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
 		}
 		else
 		{
 			//HU
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextAgiHU;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Sikerült!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextAgiHU;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Sikerült!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
 		}
 
-		(testWindow.transform.GetChild(1)).gameObject.GetComponent<UISprite>().spriteName = spriteNameAgi;
+		testWindow.transform.GetChild(1).gameObject.GetComponent<UISprite>().spriteName = spriteNameAgi;
 		testWindow.SetActive(true);
 	}
 	public void agiFailure()
@@ -154,21 +154,21 @@ public class testHandler : MonoBehaviour
 		if (PlayerPrefs.GetInt("LANG") == 1)
 		{
 			//EN
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextAgi;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Failed!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextAgi;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Failed!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
 		}
 		else
 		{
 			//HU
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextAgiHU;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Nem sikerült!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextAgiHU;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Nem sikerült!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
 		}
 
 
 
-		(testWindow.transform.GetChild(1)).gameObject.GetComponent<UISprite>().spriteName = spriteNameAgi;
+		testWindow.transform.GetChild(1).gameObject.GetComponent<UISprite>().spriteName = spriteNameAgi;
 		testWindow.SetActive(true);
 	}
 	/// <summary>
@@ -179,19 +179,19 @@ public class testHandler : MonoBehaviour
 		if (PlayerPrefs.GetInt("LANG") == 1)
 		{
 			//EN
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextSen;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Success!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextSen;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Success!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
 		}
 		else
 		{
 			//HU
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextSenHU;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Sikerült!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextSenHU;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Sikerült!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
 		}
 
-		(testWindow.transform.GetChild(1)).gameObject.GetComponent<UISprite>().spriteName = spriteNameSen;
+		testWindow.transform.GetChild(1).gameObject.GetComponent<UISprite>().spriteName = spriteNameSen;
 		testWindow.SetActive(true);
 	}
 	public void senFailure()
@@ -199,21 +199,21 @@ public class testHandler : MonoBehaviour
 		if (PlayerPrefs.GetInt("LANG") == 1)
 		{
 			//EN
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextSen;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Failed!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextSen;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Failed!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
 		}
 		else
 		{
 			//HU
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextSenHU;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Nem sikerült!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextSenHU;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Nem sikerült!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
 		}
 
 
 
-		(testWindow.transform.GetChild(1)).gameObject.GetComponent<UISprite>().spriteName = spriteNameSen;
+		testWindow.transform.GetChild(1).gameObject.GetComponent<UISprite>().spriteName = spriteNameSen;
 		testWindow.SetActive(true);
 	}
 
@@ -225,19 +225,19 @@ public class testHandler : MonoBehaviour
 		if (PlayerPrefs.GetInt("LANG") == 1)
 		{
 			//EN
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextHp;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Success!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextHp;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Success!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
 		}
 		else
 		{
 			//HU
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextHpHU;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Sikerült!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextHpHU;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Sikerült!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
 		}
 
-		(testWindow.transform.GetChild(1)).gameObject.GetComponent<UISprite>().spriteName = spriteNameHp;
+		testWindow.transform.GetChild(1).gameObject.GetComponent<UISprite>().spriteName = spriteNameHp;
 		testWindow.SetActive(true);
 	}
 	public void hpFailure()
@@ -245,21 +245,21 @@ public class testHandler : MonoBehaviour
 		if (PlayerPrefs.GetInt("LANG") == 1)
 		{
 			//EN
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextHp;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Failed!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextHp;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Failed!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
 		}
 		else
 		{
 			//HU
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextHpHU;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Nem sikerült!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextHpHU;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Nem sikerült!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
 		}
 
 
 
-		(testWindow.transform.GetChild(1)).gameObject.GetComponent<UISprite>().spriteName = spriteNameHp;
+		testWindow.transform.GetChild(1).gameObject.GetComponent<UISprite>().spriteName = spriteNameHp;
 		testWindow.SetActive(true);
 	}
 
@@ -271,19 +271,19 @@ public class testHandler : MonoBehaviour
 		if (PlayerPrefs.GetInt("LANG") == 1)
 		{
 			//EN
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextItem;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Success!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextItem;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Success!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
 		}
 		else
 		{
 			//HU
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextItemHU;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Sikerült!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextItemHU;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Sikerült!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x8E, 0x00, 0xFF);
 		}
 
-		(testWindow.transform.GetChild(1)).gameObject.GetComponent<UISprite>().spriteName = spriteNameItem;
+		testWindow.transform.GetChild(1).gameObject.GetComponent<UISprite>().spriteName = spriteNameItem;
 		testWindow.SetActive(true);
 	}
 	public void itemFailure()
@@ -291,21 +291,21 @@ public class testHandler : MonoBehaviour
 		if (PlayerPrefs.GetInt("LANG") == 1)
 		{
 			//EN
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextItem;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Failed!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextItem;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Failed!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
 		}
 		else
 		{
 			//HU
-			(testWindow.transform.GetChild(0)).gameObject.GetComponent<UILabel>().text = titleTextItemHU;
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().text = "Nem sikerült!";
-			(testWindow.transform.GetChild(2)).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
+			testWindow.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = titleTextItemHU;
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().text = "Nem sikerült!";
+			testWindow.transform.GetChild(2).gameObject.GetComponent<UILabel>().color = new Color32(0xFF, 0x00, 0x00, 0xFF);
 		}
 
 
 
-		(testWindow.transform.GetChild(1)).gameObject.GetComponent<UISprite>().spriteName = spriteNameItem;
+		testWindow.transform.GetChild(1).gameObject.GetComponent<UISprite>().spriteName = spriteNameItem;
 		testWindow.SetActive(true);
 	}
 }

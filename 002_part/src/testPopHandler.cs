@@ -28,7 +28,7 @@ public class testPopHandler : MonoBehaviour
     {
 
 
-		((transform.GetChild(7)).gameObject.GetComponent<UI2DSpriteAnimation>()).ResetToBeginning();
+		transform.GetChild(7).gameObject.GetComponent<UI2DSpriteAnimation>().ResetToBeginning();
 
 
 		yield return new WaitForSeconds(3.5f);

@@ -27,30 +27,30 @@ public class txtThiefInput : MonoBehaviour
 		// Each handler looks up the flowchart on every call, because Start never sets it.
 		flowchart = GameObject.Find("Flowchart 000").GetComponent<Fungus.Flowchart>();
 		// txtThief2 reads cName and then prefers it over the saved charName.
-		flowchart.SetStringVariable("cName", uL.GetComponent<UILabel>().text ); 
+		flowchart.SetStringVariable("cName", uL.text ); 
 	}
 	
     public void nameMagicBlade() 
 	{
 		flowchart = GameObject.Find("Flowchart 000").GetComponent<Fungus.Flowchart>();
-		flowchart.SetStringVariable("vkard",uL2.GetComponent<UILabel>().text );
+		flowchart.SetStringVariable("vkard",uL2.text );
 	}
     public void addAnswer() 
 	{
 		flowchart = GameObject.Find("Flowchart 000").GetComponent<Fungus.Flowchart>();
-		flowchart.SetStringVariable("puzzle", uL.GetComponent<UILabel>().text ); 
+		flowchart.SetStringVariable("puzzle", uL.text ); 
 	}
 	
     public void addAnswer2() 
 	{
 		flowchart = GameObject.Find("Flowchart 000").GetComponent<Fungus.Flowchart>();
-		flowchart.SetStringVariable("puzzle2", uL3.GetComponent<UILabel>().text ); 
+		flowchart.SetStringVariable("puzzle2", uL3.text ); 
 	}
 	
     public void addAnswer3() 
 	{
 		flowchart = GameObject.Find("Flowchart 000").GetComponent<Fungus.Flowchart>();
-		flowchart.SetStringVariable("puzzle3", uL4.GetComponent<UILabel>().text ); 
+		flowchart.SetStringVariable("puzzle3", uL4.text ); 
 	}
 	
 	/// <summary>
