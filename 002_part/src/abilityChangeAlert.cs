@@ -9,14 +9,14 @@ public class abilityChangeAlert : MonoBehaviour
 	public GameObject alertText;
 	public UILabel alertLabel;
 	/// <summary>
-	/// Last seen value per entry of abilities, indexed by position. Starts at zero, so the first
-	/// printChanges reports every nonzero count as a gain.
-	/// </summary>
-	private int [] abValues = new int[10000];
-	/// <summary>
-	/// Last seen value per entry of items, indexed by position, read from Flowchart 000.
+	/// Last seen value per entry of items, indexed by position, read from Flowchart 888. Starts at
+	/// zero, so the first printChanges reports every nonzero count as a gain.
 	/// </summary>
 	private int [] itValues = new int[10000];
+	/// <summary>
+	/// Last seen value per entry of abilities, indexed by position, read from Flowchart 000.
+	/// </summary>
+	private int [] abValues = new int[10000];
 	string preFix;
 	
 	private Fungus.Flowchart flowchart;
@@ -28,10 +28,10 @@ public class abilityChangeAlert : MonoBehaviour
 	private int Kc;
 
 	private string lastBlock;
-	private string[] abilities;
-	private string[] abilitiesT;
 	private string[] items;
 	private string[] itemsT;
+	private string[] abilities;
+	private string[] abilitiesT;
 	private int counterI;
 	private int counter;
 	private string actBlock;
@@ -63,7 +63,7 @@ public class abilityChangeAlert : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		if (abilities == null) {
+		if (items == null) {
 			addValues();
 		}
 
@@ -84,7 +84,7 @@ public class abilityChangeAlert : MonoBehaviour
 	{	
 
 		if (preFix == "en_Aw") {
-			abilities = new string[]{
+			items = new string[]{
 				"Keycrystal",
 				"Purplecrystal",
 				"Ornatedoorhandle",
@@ -108,7 +108,7 @@ public class abilityChangeAlert : MonoBehaviour
 				"Scroll"
 			};
 				
-			abilitiesT = new string[]{
+			itemsT = new string[]{
 				"Key crystal",
 				"Purple crystal",
 				"Ornate door handle",
@@ -132,14 +132,14 @@ public class abilityChangeAlert : MonoBehaviour
 				"Scroll"
 			};
 
-			items = new string[]{
+			abilities = new string[]{
 				"Strength",
 				"Agility",
 				"Senses",
 				"Health"
 			};
 			
-			itemsT = new string[]{
+			abilitiesT = new string[]{
 				"Strength",
 				"Agility",
 				"Senses",
@@ -148,7 +148,7 @@ public class abilityChangeAlert : MonoBehaviour
 		}
 
 		if (preFix == "hu_Aw") {
-			abilities = new string[]{
+			items = new string[]{
 				"Keycrystal",
 				"Purplecrystal",
 				"Ornatedoorhandle",
@@ -172,7 +172,7 @@ public class abilityChangeAlert : MonoBehaviour
 				"Scroll"
 			};
 
-			abilitiesT = new string[]{
+			itemsT = new string[]{
 				"Pecsétkristály", 
 				"Lila kristály",
 				"Díszes kilincs",
@@ -196,14 +196,14 @@ public class abilityChangeAlert : MonoBehaviour
 				"Varázstekercs"
 			};
 
-			items = new string[]{
+			abilities = new string[]{
 				"Strength",
 				"Agility",
 				"Senses",
 				"Health"
 			};
 			
-			itemsT = new string[]{
+			abilitiesT = new string[]{
 				"Erő",
 				"Ügyesség",
 				"Érzékek",
@@ -212,7 +212,7 @@ public class abilityChangeAlert : MonoBehaviour
 		}
 
 		if (preFix == "en_JAD" || preFix == "en_JADdemo") {
-			abilities = new string[]{
+			items = new string[]{
 				"Badge",
 				"Baton",
 				"Goldcoin",
@@ -226,7 +226,7 @@ public class abilityChangeAlert : MonoBehaviour
 				"Jelvény"
 			};
 			
-			abilitiesT = new string[]{
+			itemsT = new string[]{
 				"Badge",
 				"Baton",
 				"Gold coin",
@@ -240,13 +240,13 @@ public class abilityChangeAlert : MonoBehaviour
 				"Badge"
 			};
 			
-			items = new string[]{
+			abilities = new string[]{
 				"Body",
 				"Cunning",
 				"Senses"
 			};
 			
-			itemsT = new string[]{
+			abilitiesT = new string[]{
 				"Body",
 				"Cunning",
 				"Senses"
@@ -254,7 +254,7 @@ public class abilityChangeAlert : MonoBehaviour
 		}
 
 		if (preFix == "hu_JAD" || preFix == "hu_JADdemo") {
-			abilities = new string[]{
+			items = new string[]{
 				"Badge",
 				"Baton",
 				"Goldcoin",
@@ -268,7 +268,7 @@ public class abilityChangeAlert : MonoBehaviour
 				"Jelvény"
 			};
 			
-			abilitiesT = new string[]{
+			itemsT = new string[]{
 				"Jelvény",
 				"Csendőrpálca",
 				"Aranypénz",
@@ -282,13 +282,13 @@ public class abilityChangeAlert : MonoBehaviour
 				"Jelvény"
 			};
 			
-			items = new string[]{
+			abilities = new string[]{
 				"Body",
 				"Cunning",
 				"Senses"
 			};
 			
-			itemsT = new string[]{
+			abilitiesT = new string[]{
 				"Test",
 				"Furfang",
 				"Érzékek"
@@ -297,21 +297,21 @@ public class abilityChangeAlert : MonoBehaviour
 
 
 		if (preFix == "en_SW" || preFix == "en_SWFULL") {
-			items = new string[]{
+			abilities = new string[]{
 				"Fighting",
 				"Cunning",
 				"Senses",
 				"Health"
 			};
 			
-			itemsT = new string[]{
+			abilitiesT = new string[]{
 				"Body",
 				"Cunning",
 				"Senses",
 				"Health"
 			};
 
-			abilities = new string[]{
+			items = new string[]{
 				"Club",
 				"Ornatedagger",
 				"Seabluepearl",
@@ -333,7 +333,7 @@ public class abilityChangeAlert : MonoBehaviour
 				"Csontfurulya"
 			};
 
-			abilitiesT = new string[]{
+			itemsT = new string[]{
 				"Club",
 				"Ornate dagger",
 				"Sea-blue pearl",
@@ -357,21 +357,21 @@ public class abilityChangeAlert : MonoBehaviour
 		}
 
 		if (preFix == "hu_SW" || preFix == "hu_SWFULL") {
-			items = new string[]{
+			abilities = new string[]{
 				"Fighting",
 				"Cunning",
 				"Senses",
 				"Health"
 			};
 			
-			itemsT = new string[]{
+			abilitiesT = new string[]{
 				"Test",
 				"Furfang",
 				"Érzékek",
 				"Életerő"
 			};
 
-			abilities = new string[]{
+			items = new string[]{
 				"Club",
 				"Ornatedagger",
 				"Seabluepearl",
@@ -393,7 +393,7 @@ public class abilityChangeAlert : MonoBehaviour
 				"Csontfurulya"
 			};
 
-			abilitiesT = new string[]{
+			itemsT = new string[]{
 				"Husáng",
 				"Díszes tőr",
 				"Tengerkék gyöngy",
@@ -416,11 +416,11 @@ public class abilityChangeAlert : MonoBehaviour
 			};
 		}
 
-		// The SWFULL blocks run after the SW ones and replace the ability arrays with a 20-entry
+		// The SWFULL blocks run after the SW ones and replace the item arrays with a 20-entry
 		// list keyed by different variable names.
 		if (preFix == "en_SWFULL") {
 			
-			abilitiesT = new string[]{
+			itemsT = new string[]{
 				"Club",
 				"Ornate dagger",
 				"Sea-blue pearl",
@@ -443,7 +443,7 @@ public class abilityChangeAlert : MonoBehaviour
 				"Journal Page"
 			};
 			
-			abilities = new string[]{
+			items = new string[]{
 				"husang",
 				"dtor",
 				"gyongy",
@@ -469,7 +469,7 @@ public class abilityChangeAlert : MonoBehaviour
 
 		if (preFix == "hu_SWFULL") {
 			
-			abilitiesT = new string[]{
+			itemsT = new string[]{
 				"Husáng",
 				"Díszes tőr",
 				"Tengerkék gyöngy",
@@ -492,7 +492,7 @@ public class abilityChangeAlert : MonoBehaviour
 				"Lap a naplóból"
 			};
 			
-			abilities = new string[]{
+			items = new string[]{
 				"husang",
 				"dtor",
 				"gyongy",
@@ -650,36 +650,15 @@ public class abilityChangeAlert : MonoBehaviour
 		}
 
 		int c = 0;
-		if (abilities == null) {
+		if (items == null) {
 			addValues();
 		}
-		foreach (string theAbility in abilities) {	
-			
-			int newValue = flowchart.GetIntegerVariable(theAbility);
-			// Each difference is written in NGUI colour markup: orange-red with its own minus sign
-			// for a loss, green with an added "+" for a gain.
-			if (abValues[c] != newValue) { 
-				if (abValues[c] > newValue) { 
-					alertText.SetActive (true);
-					alertLabel.text += "[ff4500]"+abilitiesT[c]+" "+(newValue - abValues[c])+"[-]\n";
-				}
-				if (abValues[c] < newValue) { 
-					alertText.SetActive (true);
-					alertLabel.text += "[44aa00]"+abilitiesT[c]+" +"+(newValue - abValues[c])+"[-]\n";
-				}
-				reFreshScrollView();
-			}
-			abValues[c] = newValue;
-			c++;
-		}
-	
-		// Stats live on Flowchart 000, so the flowchart is switched before the second loop.
-		flowchart = GameObject.Find("Flowchart 000").GetComponent<Fungus.Flowchart>();
-		c = 0;
 		foreach (string theItem in items) {	
 			
 			int newValue = flowchart.GetIntegerVariable(theItem);
-			if (itValues[c] != newValue) {
+			// Each difference is written in NGUI colour markup: orange-red with its own minus sign
+			// for a loss, green with an added "+" for a gain.
+			if (itValues[c] != newValue) { 
 				if (itValues[c] > newValue) { 
 					alertText.SetActive (true);
 					alertLabel.text += "[ff4500]"+itemsT[c]+" "+(newValue - itValues[c])+"[-]\n";
@@ -691,6 +670,27 @@ public class abilityChangeAlert : MonoBehaviour
 				reFreshScrollView();
 			}
 			itValues[c] = newValue;
+			c++;
+		}
+	
+		// Stats live on Flowchart 000, so the flowchart is switched before the second loop.
+		flowchart = GameObject.Find("Flowchart 000").GetComponent<Fungus.Flowchart>();
+		c = 0;
+		foreach (string theAbility in abilities) {	
+			
+			int newValue = flowchart.GetIntegerVariable(theAbility);
+			if (abValues[c] != newValue) {
+				if (abValues[c] > newValue) { 
+					alertText.SetActive (true);
+					alertLabel.text += "[ff4500]"+abilitiesT[c]+" "+(newValue - abValues[c])+"[-]\n";
+				}
+				if (abValues[c] < newValue) { 
+					alertText.SetActive (true);
+					alertLabel.text += "[44aa00]"+abilitiesT[c]+" +"+(newValue - abValues[c])+"[-]\n";
+				}
+				reFreshScrollView();
+			}
+			abValues[c] = newValue;
 			c++;
 		}
 		
