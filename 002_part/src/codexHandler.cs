@@ -43,7 +43,7 @@ public class codexHandler : MonoBehaviour {
 
 		if (actBlock != lastBlock) {
 			int counter = 0;
-			int counter2 = 0;
+			int found = 0;
 
 			foreach (string theblock in cID) {
 				if (theblock == actBlock) {
@@ -71,12 +71,12 @@ public class codexHandler : MonoBehaviour {
 						PlayerPrefs.SetString(codexID + "_desc", codexTexts2[counter]);
 						Debug.Log(codexID + "codex saved");
 					}
-					counter2 = 1;
+					found = 1;
 				}
 				counter ++;
 			}
 			// The panel is hidden when the new block has no codex entry.
-			if(counter2 == 0){
+			if(found == 0){
 				codex.transform.GetChild(2).gameObject.SetActive(false);
 				codex.SetActive(false);
 			}
